@@ -1,0 +1,11 @@
+namespace Common
+{
+    /// <summary>
+    /// Whether a button is up or held down.
+    /// </summary>
+    public enum ButtonState
+    {
+        Released,
+        Pressed
+    }
+}

@@ -1,0 +1,12 @@
+namespace Common
+{
+    /// <summary>
+    /// Which triangle winding is culled, if any.
+    /// </summary>
+    public enum CullMode
+    {
+        None,
+        CullClockwiseFace,
+        CullCounterClockwiseFace
+    }
+}

@@ -1,0 +1,11 @@
+namespace Common
+{
+    /// <summary>
+    /// Whether a single key is up or down.
+    /// </summary>
+    public enum KeyState
+    {
+        Up,
+        Down
+    }
+}

@@ -1,0 +1,12 @@
+namespace Common
+{
+    /// <summary>
+    /// Current state of music playback.
+    /// </summary>
+    public enum MediaState
+    {
+        Stopped,
+        Playing,
+        Paused
+    }
+}

@@ -1,0 +1,13 @@
+namespace Common
+{
+    /// <summary>
+    /// Which of four players a gamepad belongs to.
+    /// </summary>
+    public enum PlayerIndex
+    {
+        One,
+        Two,
+        Three,
+        Four
+    }
+}

@@ -1,0 +1,12 @@
+using System.Linq.Expressions;
+namespace SimpleJSON
+{
+    /// <summary>
+    /// Whether JSON output is written compact or indented.
+    /// </summary>
+    public enum JSONTextMode
+    {
+        Compact,
+        Indent
+    }
+}

@@ -1,0 +1,12 @@
+namespace Common
+{
+    /// <summary>
+    /// Playback state of a sound instance.
+    /// </summary>
+    public enum SoundState
+    {
+        Playing,
+        Paused,
+        Stopped
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+
+namespace Common.gamestate
+{
+    public class GameConsole
+    {
+        static Object consoleSemaphore;
+        static bool inited = false;
+
+        /// <summary>
+        /// Creates the lock object; WriteLine calls this lazily on first use.
+        /// </summary>
+        public static void Init()
+        {
+            consoleSemaphore = new Object();
+            inited = true;
+        }
+        public static void WriteLine(string s, bool writeLog = true)
+        {
+            if (!inited)
+            {
+                Init();
+            }
+            // If the lock is not obtained within one second the console line is dropped, but the
+            // text is still queued for the log.
+            if (System.Threading.Monitor.TryEnter(consoleSemaphore, 1000))
+            {
+                try
+                {
+                    Console.WriteLine(s);
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(consoleSemaphore);
+                }
+            }
+
+            if (writeLog)
+                GameLog.WriteLog(s);
+        }
+    }
+}

@@ -23,7 +23,9 @@ namespace Common.gamestate
             }
             // If the lock is not obtained within one second the console line is dropped, but the
             // text is still queued for the log.
-            if (System.Threading.Monitor.TryEnter(consoleSemaphore, 1000))
+            // Init may replace the lock object meanwhile, so the one entered is the one exited.
+            Object semaphore = consoleSemaphore;
+            if (System.Threading.Monitor.TryEnter(semaphore, 1000))
             {
                 try
                 {
@@ -31,7 +33,7 @@ namespace Common.gamestate
                 }
                 finally
                 {
-                    System.Threading.Monitor.Exit(consoleSemaphore);
+                    System.Threading.Monitor.Exit(semaphore);
                 }
             }
 

@@ -67,10 +67,11 @@ namespace Common.gamestate
             catch (Exception e)
             {
                 GameConsole.WriteLine("Log init failure: " + e.Message, false);
+                return;
             }
 
-            // Both flags are set even after a failure, so WriteLog keeps queueing lines after a
-            // failed init.
+            // A failed init returns above without setting the flags, so WriteLog drops lines and
+            // GetAllLogsDump lists nothing.
             isInit = true;
             isRunning = true;
         }

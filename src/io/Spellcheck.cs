@@ -18,7 +18,7 @@ namespace Common.io
             dictionary = new List<string>();
             // Reads the list from a path relative to the working directory and fails if the file
             // is missing.
-            string str = new StreamReader("io\\\\" + "wordsEn.txt").ReadToEnd();
+            string str = File.ReadAllText("io\\\\" + "wordsEn.txt");
 
             Regex WordRegex = new Regex("[a-z]+", RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.IgnoreCase);
 

@@ -109,7 +109,7 @@ namespace Common.physics
             for (int a = 0; a < numOfMasses; a++)
             {
                 //gravity
-                masses[a].ApplyForce(new Vector2(0, GRAVITY) * masses[a].m);
+                masses[a].ApplyForce(gravitation * masses[a].m);
 
                 //air friction
                 masses[a].ApplyForce(-masses[a].vel * airFrictionConstant);

@@ -34,6 +34,12 @@ namespace Common.Tests
         [Fact]
         public void ConsoleLinesGoToTheRollingLogFile()
         {
+            // A folder that cannot be created fails the init, which is reported and leaves the
+            // log without a folder to dump.
+            string file = Path.GetTempFileName();
+            Assert.StartsWith("Log init failure: ", CaptureConsole(() => GameLog.Init(file)));
+            Assert.Empty(GameLog.GetAllLogsDump());
+
             string folder = Path.Combine(Path.GetTempPath(), "gamelog_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             for (int i = 0; i < 12; i++)
@@ -66,16 +72,6 @@ namespace Common.Tests
             Assert.EndsWith("] first line", dump[5]);
             Assert.Equal(new[] { "", "=", "log_2000_01_01_00011.log", "=", "old 11" }, dump.Skip(6).Take(5));
             Assert.DoesNotContain(dump, line => line.Contains("console only"));
-        }
-
-        [Fact]
-        public void InitOnAFileReportsTheFailureWithoutThrowing()
-        {
-            string file = Path.GetTempFileName();
-
-            string printed = CaptureConsole(() => GameLog.Init(file));
-
-            Assert.StartsWith("Log init failure: ", printed);
         }
     }
 }

@@ -4,7 +4,7 @@ namespace Common.gamestate
 {
     public class GameConsole
     {
-        static Object consoleSemaphore;
+        static Object consoleLock;
         static bool inited = false;
 
         /// <summary>
@@ -12,7 +12,7 @@ namespace Common.gamestate
         /// </summary>
         public static void Init()
         {
-            consoleSemaphore = new Object();
+            consoleLock = new Object();
             inited = true;
         }
         public static void WriteLine(string s, bool writeLog = true)
@@ -24,8 +24,8 @@ namespace Common.gamestate
             // If the lock is not obtained within one second the console line is dropped, but the
             // text is still queued for the log.
             // Init may replace the lock object meanwhile, so the one entered is the one exited.
-            Object semaphore = consoleSemaphore;
-            if (System.Threading.Monitor.TryEnter(semaphore, 1000))
+            Object currentLock = consoleLock;
+            if (System.Threading.Monitor.TryEnter(currentLock, 1000))
             {
                 try
                 {
@@ -33,7 +33,7 @@ namespace Common.gamestate
                 }
                 finally
                 {
-                    System.Threading.Monitor.Exit(semaphore);
+                    System.Threading.Monitor.Exit(currentLock);
                 }
             }
 

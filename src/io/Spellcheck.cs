@@ -20,14 +20,14 @@ namespace Common.io
             // is missing.
             string str = File.ReadAllText("io\\\\" + "wordsEn.txt");
 
-            Regex WordRegex = new Regex("[a-z]+", RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            Regex wordRegex = new Regex("[a-z]+", RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.IgnoreCase);
 
             int offset = 0;
             Match match = null;
 
             // Each run of letters becomes one lowercase entry; digits and punctuation in the file
             // only separate words.
-            while ((match = WordRegex.Match(str, offset)).Success)
+            while ((match = wordRegex.Match(str, offset)).Success)
             {
                 string word = match.Value.ToLower();
 

@@ -158,13 +158,11 @@ namespace Common
         {
             TreeNode tn = new TreeNode();
             tn.Text = reader.ReadString();
-            NodeData nd = new NodeData(reader, useShortcuts);
-            tn.Tag = nd;
+            tn.Tag = new NodeData(reader, useShortcuts);
             int childCount = reader.ReadInt32();
             for (int i = 0; i < childCount; i++)
             {
-                TreeNode child = ReadNode(reader, useShortcuts);
-                tn.Nodes.Add(child);
+                tn.Nodes.Add(ReadNode(reader, useShortcuts));
             }
             // Runs after the children are attached. A fresh node is not expanded, so every loaded
             // folder starts with the closed-folder icon.
@@ -190,13 +188,11 @@ namespace Common
         {
             TreeNode tn = new TreeNode();
             tn.Text = jsonNode["text"].Value;
-            NodeData nd = NodeData.FromJson(jsonNode["nodeData"], useShortcuts);
-            tn.Tag = nd;
+            tn.Tag = NodeData.FromJson(jsonNode["nodeData"], useShortcuts);
             JSONArray children = jsonNode["children"].AsArray;
             for (int i = 0; i < children.Count; i++)
             {
-                TreeNode child = ReadNodeFromJson(children[i], useShortcuts);
-                tn.Nodes.Add(child);
+                tn.Nodes.Add(ReadNodeFromJson(children[i], useShortcuts));
             }
             SetNodeImage(tn);
             return tn;

@@ -9,13 +9,13 @@ namespace Common.physics
 
 
         /// <summary>
-        /// The stored numOfMasses keeps the caller's value, but the array is always sized to 6
-        /// because the parameter is overwritten before allocation.
+        /// The stored numOfMasses keeps the caller's value, but the array is always sized to
+        /// RopeSimulation.FIXED_COUNT because the parameter is overwritten before allocation.
         /// </summary>
         public Simulation(int numOfMasses, float m)
         {
             this.numOfMasses = numOfMasses;
-            numOfMasses = 6;
+            numOfMasses = RopeSimulation.FIXED_COUNT;
             masses = new Mass[numOfMasses];
 
 

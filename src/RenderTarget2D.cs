@@ -10,6 +10,6 @@ namespace Common
         /// Lets a render target be passed wherever a Texture2D is expected; the conversion is
         /// delegated to ToTex.
         /// </summary>
-        public static implicit operator Texture2D(RenderTarget2D d) => d.ToTex();
+        public static implicit operator Texture2D(RenderTarget2D renderTarget) => renderTarget.ToTex();
     }
 }

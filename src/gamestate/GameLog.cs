@@ -211,7 +211,6 @@ namespace Common.gamestate
         /// Stops the thread loop and writes whatever is still queued from the calling thread.
         /// </summary>
         public static void OnExiting()
-
         {
             if (gameLog.isInit && gameLog.isRunning)
             {
